@@ -851,6 +851,7 @@ namespace GWSArchiver
                         sw.Close();
                             
                     }
+                    richTextBox1.Text = "";
                 }
             }
             else {
@@ -897,7 +898,7 @@ namespace GWSArchiver
             ExecuteBackUpForm ExecuteBackUpForm_cls = new ExecuteBackUpForm();
             ExecuteBackUpForm_cls.Show();
         }
-        private static string ValidFileName(string orgFileName)
+        internal static string ValidFileName(string orgFileName)
         {
             string validName = orgFileName;
 

@@ -1504,7 +1504,7 @@ namespace GWSArchiver
 				}
 		}
 
-		private void SetCheck(TreeNode node,bool check)
+		internal static void SetCheck(TreeNode node,bool check)
 		{
 			foreach(TreeNode Node in node.Nodes)
 			{
