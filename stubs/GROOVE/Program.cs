@@ -211,7 +211,7 @@ namespace GROOVE
                 + "IncludeMembers: " + arg("IncludeMembers") + "\n"
                 + "IncludeData: " + arg("IncludeData") + "\n"
                 + "ReadOnly: " + arg("ReadOnly") + "\n"
-                + "Passphrase: " + (arg("Passphrase") == "" ? "no" : "yes") + "\n", Encoding.UTF8);
+                + "Passphrase: " + (arg("Passphrase") == "" ? "no" : "yes") + "\n");
         }
 
         static byte[] Envelope(string key, Action<XmlWriter> body)

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -28,6 +30,26 @@ namespace GWSArchiver.Tests
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\LorreLix\\Groove Workspace Backup"))
             {
                 Assert.NotEqual("0", (string)key.GetValue("userid"));
+            }
+        }
+
+        [Fact]
+        public void TheLogIsSavedToAFileAndClearedAfterSavingOnDelete()
+        {
+            Inf.Reset();
+            string folder = Inf.NewFolder();
+            using (LogForm logForm = Ui.ShowLogForm())
+            {
+                RichTextBox log = Ui.Field<RichTextBox>(logForm, "richTextBox1");
+                string text = log.Text;
+
+                Ui.AnswerMessages(() => Ui.Field<ToolStripMenuItem>(logForm, "toolStripMenuItem2").PerformClick(), saveAs: Path.Combine(folder, "saved.txt"));
+                Assert.Equal(text, File.ReadAllText(Path.Combine(folder, "saved.txt"), Encoding.GetEncoding("Shift-JIS")));
+                Assert.Equal(text, log.Text);
+
+                Ui.AnswerMessages(() => Ui.Field<ToolStripMenuItem>(logForm, "削除ToolStripMenuItem").PerformClick(), DialogResult.Yes, Path.Combine(folder, "deleted.txt"));
+                Assert.Equal(text, File.ReadAllText(Path.Combine(folder, "deleted.txt"), Encoding.GetEncoding("Shift-JIS")));
+                Assert.Equal("", log.Text);
             }
         }
 

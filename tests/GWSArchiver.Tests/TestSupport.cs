@@ -19,7 +19,8 @@ namespace GWSArchiver.Tests
     static class Ui
     {
         // action の間に開いたメッセージボックスに answer で答えて閉じ、その本文を返す
-        public static List<string> AnswerMessages(Action action, DialogResult answer = DialogResult.OK)
+        // （ファイルの保存ダイアログには saveAs を入れて保存する）
+        public static List<string> AnswerMessages(Action action, DialogResult answer = DialogResult.OK, string saveAs = null)
         {
             List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -29,6 +30,12 @@ namespace GWSArchiver.Tests
                 {
                     texts.Add(Field<string>(form, "msgbox_text"));
                     form.DialogResult = answer;
+                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+                {
+                    FileDialog dialog = Field<FileDialog>(form, "owner");
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = saveAs;
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
                 }
             };
             timer.Start();

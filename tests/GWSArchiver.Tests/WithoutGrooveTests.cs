@@ -18,7 +18,7 @@ namespace GWSArchiver.Tests
                 var messages = Ui.AnswerMessages(() => { settingsForm.Show(); Application.DoEvents(); Ui.Pump(() => false, 1); });
 
                 Assert.Equal(new[] { "Grooveが起動されていないためワークスペースを表示できません。" }, messages);
-                Assert.Equal(0, Ui.Field<TreeView>(settingsForm, "treeView1").Nodes.Count);
+                Assert.Empty(Ui.Field<TreeView>(settingsForm, "treeView1").Nodes);
             }
         }
 
