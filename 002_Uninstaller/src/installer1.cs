@@ -15,7 +15,8 @@ namespace Uninstaller
             string name = "GWSArchiver";
             try
             {
-                if (System.Diagnostics.Process.GetProcessesByName(name).Length >= 1)
+                //プログラムが終了されるまで待つ
+                while (System.Diagnostics.Process.GetProcessesByName(name).Length >= 1)
                 {
                     MessageBox.Show("プログラムが実行中です。終了してください。", "Groove Workspace Backup Ver.2.0");
                 }
