@@ -47,6 +47,7 @@ namespace GWSArchiver
                     return "Exception";
                 }
                 string value = (string)subKey.GetValue(GWS_LOCAL_REQUEST_KEY);
+                subKey.Close();
                 if (value == null)
                 {
                     return "Exception";
@@ -67,6 +68,7 @@ namespace GWSArchiver
                     return "SecurityException";
                 }
                 string Port = subKey.GetValue(GWS_LOCAL_HTTP_PORT, 9080).ToString();
+                subKey.Close();
                 if (Port == null)
                 {
                     return "SecurityException";
@@ -87,6 +89,7 @@ namespace GWSArchiver
                     return "SecurityException";
                 }
                 string ResKey = (string)subKey.GetValue(GWS_LOCAL_RESPONSE_KEY);
+                subKey.Close();
                 if (ResKey == null)
                 {
                     return "SecurityException";
@@ -106,7 +109,13 @@ namespace GWSArchiver
                 title += "Webで例外が発生しました";
                 detail.Append(webEx.ToString());
                 detail.Append("\nServer Response:\n");
-                detail.Append(webEx.Response);
+                if (webEx.Response != null)
+                {
+                    using (System.IO.StreamReader reader = new System.IO.StreamReader(webEx.Response.GetResponseStream()))
+                    {
+                        detail.Append(reader.ReadToEnd());
+                    }
+                }
             }
             else if (ex is System.Web.Services.Protocols.SoapException)
             {

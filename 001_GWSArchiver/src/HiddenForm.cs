@@ -16,6 +16,12 @@ namespace GWSArchiver
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                //通知領域のアイコンとメニューの後始末
+                notifyIcon1.Dispose();
+                contextMenuStrip1.Dispose();
+            }
             base.Dispose(disposing);
         }
 

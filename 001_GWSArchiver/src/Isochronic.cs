@@ -36,7 +36,8 @@ namespace GWSArchiver {
 			/* フィールド：evt
 			 * 概要：Elapsedメソッドのデリゲートを設定する
 			*/		    
-		    timer.Elapsed += new System.Timers.ElapsedEventHandler(elapsedHandler);
+		    timer.Elapsed -= new System.Timers.ElapsedEventHandler(OnElapsed);
+		    timer.Elapsed += new System.Timers.ElapsedEventHandler(OnElapsed);
 			/* フィールド：timer.Interval
 			 * 概要：イベントが発生するまでの時間を設定する
 			*/
@@ -49,6 +50,13 @@ namespace GWSArchiver {
 			 * 概要：タイマーの起動
 			*/
 			timer.Enabled = true;
+		}
+		//evtに登録されているハンドラを呼ぶ
+		private void OnElapsed(object sender, System.Timers.ElapsedEventArgs e){
+			EventHandler handler = elapsedHandler;
+			if (handler != null){
+				handler(sender, e);
+			}
 		}
 		//タイマー停止
 		public void Stop(){

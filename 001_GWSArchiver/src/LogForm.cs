@@ -359,6 +359,10 @@ namespace GWSArchiver
                 //前面に持ってくる
                 LogForm.AllowSetForegroundWindow(mpid);
             }
+            if (rKey != null)
+            {
+                rKey.Close();
+            }
 
             Isochronic iso = new Isochronic(1000);
             iso.evt += new EventHandler(OnTimedEvent);
@@ -560,6 +564,7 @@ namespace GWSArchiver
                 try
                 {
                     DateTime nextruntime;
+                    bool completed = false;
                     SettingsReader settings = new SettingsReader();
                     settings.ReadOthersInfo();
 
@@ -572,7 +577,7 @@ namespace GWSArchiver
                         {
                             putLog(" バックアップ処理を開始しました。");
                             //アーカイブ回りのパターン分岐をし、実行する
-                            ActivateCreationArchFiles();
+                            completed = ActivateCreationArchFiles();
                         }
                     }
                     else
@@ -597,8 +602,11 @@ namespace GWSArchiver
                     SettingsWriter settingsWriter = new SettingsWriter();
                     settingsWriter.PutScheduleSetting("[NextRunTime]", nextruntime.ToString("yyyy/MM/dd HH:mm:ss"));
 
-                    //tb_logに「終了する。」というメッセージを出しする
-                    putLog(" バックアップ処理を完了しました。");
+                    //バックアップを最後まで行ったときだけ、tb_logに「終了する。」というメッセージを出しする
+                    if (completed)
+                    {
+                        putLog(" バックアップ処理を完了しました。");
+                    }
                     putIconNextBackupTime(nextruntime.ToString("yyyy/MM/dd HH:mm:ss"));
                 }
                 catch (Exception errorMessage)
@@ -616,7 +624,7 @@ namespace GWSArchiver
 
 
 
-        private void ActivateCreationArchFiles()
+        private bool ActivateCreationArchFiles()
         {
             string GroupID = "";
             string SpaceID = "";
@@ -697,6 +705,7 @@ namespace GWSArchiver
                         //世代管理をする
                         DelFolder(destParent, generation_count);
                     }
+                    return true;
 
 
 
@@ -708,6 +717,7 @@ namespace GWSArchiver
                 {
                     MessageBox.Show("バックアップ中にエラーが発生しました。次のエラー内容をご報告ください。" +
                                                               "\n[エラー内容]" + errorMessage.Message);
+                    return false;
                 }
 
             

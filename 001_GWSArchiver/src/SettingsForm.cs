@@ -1228,7 +1228,7 @@ namespace GWSArchiver
 						{
 							if (line != "")
 							{
-								param = line.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+								param = line.Split(new char[] { ',' }, 4);
 								ArrayList data = new ArrayList();
 								data.Add(param[(int)WorkspaceKey.IdURL]);
 								data.Add(param[(int)WorkspaceKey.SpURI]);
@@ -1533,7 +1533,7 @@ namespace GWSArchiver
 		{
 			int count = 0;
 
-			foreach (TreeNode topNode in treeView1.TopNode.Nodes)
+			foreach (TreeNode topNode in treeView1.Nodes[0].Nodes)
 			{
 				foreach (TreeNode idNode in topNode.Nodes)
 				{
@@ -1557,7 +1557,7 @@ namespace GWSArchiver
 			ArrayList array = new ArrayList();
 			string info = "";
 
-			foreach (TreeNode topNode in treeView1.TopNode.Nodes)
+			foreach (TreeNode topNode in treeView1.Nodes[0].Nodes)
 			{
 				foreach (TreeNode idNode in topNode.Nodes)
 				{

@@ -123,7 +123,7 @@ namespace GWSArchiver
                             //ファイルを 行単位で 読み込む
                             if (line != "")
                             {
-                                param = line.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                                param = line.Split(new char[] { ',' }, 4);
                                 System.Collections.ArrayList veriavel = new System.Collections.ArrayList();
 
                                 veriavel.Add(param[0]);     //GroovePath

@@ -100,7 +100,7 @@ namespace GWSArchiver
                         }
                     }
                     
-                    parentNode.Text += " : ( WorkSpaces = " + spaces.Length + " )";
+                    parentNode.Text += " : ( WorkSpaces = " + parentNode.Nodes.Count + " )";
                 }
             }
             catch (Exception e)
@@ -120,7 +120,7 @@ namespace GWSArchiver
             String IdentName = "";
             String workspaceURL = "";
             String workspaceName = "";
-            foreach (TreeNode rootNode in tree.TopNode.Nodes)
+            foreach (TreeNode rootNode in tree.Nodes[0].Nodes)
             {
                 foreach (TreeNode appNode in rootNode.Nodes)
                 {

@@ -58,10 +58,10 @@ namespace GWSArchiver.Tests
                 Assert.Equal(Data.Select(d => d[1]).Distinct().Count(), root.Nodes.Cast<TreeNode>().Sum(account => account.Nodes.Count));
                 Assert.Equal(Data.Where(d => d[3] == "true").Select(d => d[2]), Ui.Workspaces(tree).Select(node => node.Text));
                 Assert.Equal(new[] { Data[1][2] }, Ui.Workspaces(tree).Where(node => node.Checked).Select(node => node.Text));
-                // 件数は TreeViewInfo が付け加える（ローカルでないものも数える）
+                // 件数は TreeViewInfo が付け加える（表示するローカルのものだけを数える）
                 string[] suzuki = Data.Single(d => d[3] == "false");
                 TreeNode identityNode = root.Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single(n => n.Text.StartsWith(" Identity = " + suzuki[1] + " "));
-                Assert.EndsWith(" : ( WorkSpaces = " + Data.Count(d => d[1] == suzuki[1]) + " )", identityNode.Text);
+                Assert.EndsWith(" : ( WorkSpaces = " + identityNode.Nodes.Count + " )", identityNode.Text);
             }
         }
 
@@ -94,8 +94,15 @@ namespace GWSArchiver.Tests
                 Node(tree, Data[0][2]).Checked = true;
                 Node(tree, Data[3][2]).Checked = true;
                 Ui.Field<TextBox>(settingsForm, "TB_ArchFilePath").Text = folder;
+                // 木をスクロールして先頭に見えるのが根でなくても、根から数えて集める
+                tree.Height = 60;
+                tree.TopNode = Node(tree, Data[3][2]).Parent.Parent;
+                Assert.NotSame(tree.Nodes[0], tree.TopNode);
+                Assert.Equal(2, new TreeViewInfo().getTreeViewInfo(tree).Count);
 
                 Assert.Empty(Ui.AnswerMessages(() => Ui.Click(settingsForm, "button1")));
+
+                Assert.Equal("2", Ui.Field<TextBox>(settingsForm, "TB_WorkspaceCount").Text);
 
                 Assert.Equal(new[] { WorkspaceLine(Data[0][2]), WorkspaceLine(Data[3][2]) },
                     Inf.Read("Workspace.inf").Split('\n').Where(l => l != ""));
@@ -155,6 +162,30 @@ namespace GWSArchiver.Tests
                 settings.ReadOthersInfo();
                 Assert.True(DateTime.Parse(settings.NextRunTime) > DateTime.Now);
                 Assert.Equal(settings.NextRunTime, logForm.StatusLabelNext.Text);
+            }
+        }
+
+        [Fact]
+        public void AScheduledBackupThatFailsIsNotLoggedAsCompleted()
+        {
+            Inf.Reset();
+            string file = Path.Combine(Inf.NewFolder(), "file");
+            File.WriteAllText(file, "");
+            Inf.Write("Workspace.inf", "identity,space,identityName,spaceName\n");
+            string next = DateTime.Now.AddSeconds(2).ToString("yyyy/MM/dd HH:mm:ss");
+            // 保存先がファイルなので世代フォルダを作れない
+            Inf.WriteSetting(file, "OverWrite", "limited", "2", next);
+
+            using (LogForm logForm = Ui.ShowLogForm())
+            {
+                RichTextBox log = Ui.Field<RichTextBox>(logForm, "richTextBox1");
+                NotifyIcon icon = Ui.Field<NotifyIcon>(logForm, "notifyIcon1");
+                var messages = Ui.AnswerMessages(() => Ui.Pump(() => !icon.Text.Contains(next), 15));
+
+                Assert.StartsWith("バックアップ中にエラーが発生しました。", Assert.Single(messages));
+                Assert.Contains("バックアップ処理を開始しました。", log.Text);
+                Assert.DoesNotContain("バックアップ処理を完了しました。", log.Text);
+                Assert.True(DateTime.Parse(logForm.StatusLabelNext.Text) > DateTime.Now);
             }
         }
 

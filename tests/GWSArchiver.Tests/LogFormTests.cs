@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -30,6 +32,24 @@ namespace GWSArchiver.Tests
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\LorreLix\\Groove Workspace Backup"))
             {
                 Assert.NotEqual("0", (string)key.GetValue("userid"));
+            }
+        }
+
+        [Fact]
+        public void TheClockTimerCallsHandlersAddedAroundRunOnceATick()
+        {
+            Isochronic iso = new Isochronic(50);
+            List<EventArgs> ticks = new List<EventArgs>();
+            iso.Run();
+            iso.evt += (s, e) => { lock (ticks) { ticks.Add(e); } };
+            iso.Run();
+            Thread.Sleep(400);
+            iso.Stop();
+
+            lock (ticks)
+            {
+                Assert.NotEmpty(ticks);
+                Assert.Equal(ticks.Count, new HashSet<EventArgs>(ticks).Count);
             }
         }
 

@@ -27,14 +27,17 @@ namespace GWSArchiver.Tests
         {
             Inf.Reset();
             string folder = Inf.NewFolder();
-            Inf.WriteSetting(folder, "OverWrite", "unlimited", "2", DateTime.Now.AddSeconds(2).ToString("yyyy/MM/dd HH:mm:ss"));
+            string next = DateTime.Now.AddSeconds(2).ToString("yyyy/MM/dd HH:mm:ss");
+            Inf.WriteSetting(folder, "OverWrite", "unlimited", "2", next);
 
             using (LogForm logForm = Ui.ShowLogForm())
             {
                 RichTextBox log = Ui.Field<RichTextBox>(logForm, "richTextBox1");
-                Ui.Pump(() => log.Text.Contains("バックアップ処理を完了しました。"), 15);
+                NotifyIcon icon = Ui.Field<NotifyIcon>(logForm, "notifyIcon1");
+                Ui.Pump(() => !icon.Text.Contains(next), 15);
 
                 Assert.Contains("Grooveが起動されていなかったためバックアップは開始できませんでした。", log.Text);
+                Assert.DoesNotContain("バックアップ処理を完了しました。", log.Text);
                 Assert.Empty(Directory.GetFileSystemEntries(folder));
                 Assert.True(DateTime.Parse(logForm.StatusLabelNext.Text) > DateTime.Now);
             }
