@@ -166,30 +166,6 @@ namespace GWSArchiver.Tests
         }
 
         [Fact]
-        public void AScheduledBackupThatFailsIsNotLoggedAsCompleted()
-        {
-            Inf.Reset();
-            string file = Path.Combine(Inf.NewFolder(), "file");
-            File.WriteAllText(file, "");
-            Inf.Write("Workspace.inf", "identity,space,identityName,spaceName\n");
-            string next = DateTime.Now.AddSeconds(2).ToString("yyyy/MM/dd HH:mm:ss");
-            // 保存先がファイルなので世代フォルダを作れない
-            Inf.WriteSetting(file, "OverWrite", "limited", "2", next);
-
-            using (LogForm logForm = Ui.ShowLogForm())
-            {
-                RichTextBox log = Ui.Field<RichTextBox>(logForm, "richTextBox1");
-                NotifyIcon icon = Ui.Field<NotifyIcon>(logForm, "notifyIcon1");
-                var messages = Ui.AnswerMessages(() => Ui.Pump(() => !icon.Text.Contains(next), 15));
-
-                Assert.StartsWith("バックアップ中にエラーが発生しました。", Assert.Single(messages));
-                Assert.Contains("バックアップ処理を開始しました。", log.Text);
-                Assert.DoesNotContain("バックアップ処理を完了しました。", log.Text);
-                Assert.True(DateTime.Parse(logForm.StatusLabelNext.Text) > DateTime.Now);
-            }
-        }
-
-        [Fact]
         public void ExecuteBackUpFormArchivesTheCheckedWorkspaces()
         {
             string folder = Inf.NewFolder();

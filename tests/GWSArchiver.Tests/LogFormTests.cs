@@ -38,6 +38,7 @@ namespace GWSArchiver.Tests
         [Fact]
         public void TheClockTimerCallsHandlersAddedAroundRunOnceATick()
         {
+            // 時計のタイマーは Run の前後に登録したハンドラを、一度の発生につき一度だけ呼ぶ
             Isochronic iso = new Isochronic(50);
             List<EventArgs> ticks = new List<EventArgs>();
             iso.Run();

@@ -23,17 +23,12 @@ namespace GWSArchiver.Tests
         public static List<string> AnswerMessages(Action action, DialogResult answer = DialogResult.OK, string saveAs = null)
         {
             List<string> texts = new List<string>();
-            List<int> boxThreads = new List<int>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     texts.Add(Field<string>(form, "msgbox_text"));
-                    if (form.InvokeRequired)
-                    {
-                        boxThreads.Add((int)form.Invoke(new Func<int>(() => Thread.CurrentThread.ManagedThreadId)));
-                    }
                     form.DialogResult = answer;
                 }
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
@@ -52,33 +47,7 @@ namespace GWSArchiver.Tests
             {
                 timer.Dispose();
             }
-            foreach (int threadId in boxThreads)
-            {
-                ClearSynchronizationContext(threadId);
-            }
             return texts;
-        }
-
-        // Mono はメッセージボックスを出したスレッドプールのスレッドに WinForms の SynchronizationContext を残す。
-        // 後でそのスレッドがタイマーから Web サービスを呼ぶと続きが届かずに止まるので、そのスレッドで外しておく
-        private static void ClearSynchronizationContext(int threadId)
-        {
-            ManualResetEvent cleared = new ManualResetEvent(false);
-            for (int i = 0; i < 100 && !cleared.WaitOne(20); i++)
-            {
-                ThreadPool.UnsafeQueueUserWorkItem(state =>
-                {
-                    if (Thread.CurrentThread.ManagedThreadId == threadId)
-                    {
-                        SynchronizationContext.SetSynchronizationContext(null);
-                        cleared.Set();
-                    }
-                    else
-                    {
-                        cleared.WaitOne(5000);
-                    }
-                }, null);
-            }
         }
 
         // until が真になるまで（最長 seconds 秒）メッセージを処理する

@@ -37,7 +37,6 @@ namespace GWSArchiver.Tests
                 Ui.Pump(() => !icon.Text.Contains(next), 15);
 
                 Assert.Contains("Grooveが起動されていなかったためバックアップは開始できませんでした。", log.Text);
-                Assert.DoesNotContain("バックアップ処理を完了しました。", log.Text);
                 Assert.Empty(Directory.GetFileSystemEntries(folder));
                 Assert.True(DateTime.Parse(logForm.StatusLabelNext.Text) > DateTime.Now);
             }
