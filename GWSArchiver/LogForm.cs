@@ -412,9 +412,9 @@ namespace GWSArchiver
             LogMessage log = new LogMessage();
 
 
-            putLog(log.Starting().ToString());
-            putLog(log.CheckingWorkspaceFile().ToString());
-            putLog(log.CheckingOtersFile().ToString());
+            putLog(log.Starting());
+            putLog(log.CheckingWorkspaceFile());
+            putLog(log.CheckingOtersFile());
             CheckArchiveTime(System.DateTime.Now); //起動時アーカイブの時刻の更新
 
             notifyIcon1.Visible = true;
@@ -496,10 +496,7 @@ namespace GWSArchiver
 
         private void SetText(String s)
         {
-            DateTime dt_now;
-            DateTime dt = DateTime.Now;
-
-            dt_now = dt.ToLocalTime();
+            DateTime dt_now = DateTime.Now.ToLocalTime();
 
             richTextBox1.Text = "[" + dt_now + "] " + s + "\n" + richTextBox1.Text;
         }
@@ -516,7 +513,7 @@ namespace GWSArchiver
             notifyIcon1.Text = "Groove Workspace Backup\n (次回実行：" + s + ")";
         }
 
-        private void ChkRegistry(String s) {
+        private void SetStartUpMenuText(String s) {
             起動ToolStripMenuItem.Text = "起動設定" + s;
             起動設定ToolStripMenuItem.Text = "起動設定" + s;
         }
@@ -550,7 +547,7 @@ namespace GWSArchiver
 
         public void changeExText(String s)
         {
-          putExMenuTextDelegate d = new putExMenuTextDelegate(ChkRegistry);
+          putExMenuTextDelegate d = new putExMenuTextDelegate(SetStartUpMenuText);
             this.Invoke(d, new object[] { s });
         }
 
@@ -572,8 +569,7 @@ namespace GWSArchiver
                     {
                         //tb_logに「起動が開始される」というメッセージを出しする
 
-                        string destParenttemp = settings.SaveDir;
-                        if (destParenttemp != " ")
+                        if (settings.SaveDir != " ")
                         {
                             putLog(" バックアップ処理を開始しました。");
                             //アーカイブ回りのパターン分岐をし、実行する
@@ -626,8 +622,8 @@ namespace GWSArchiver
 
         private bool ActivateCreationArchFiles()
         {
-            string GroupID = "";
-            string SpaceID = "";
+            string identityURL = "";
+            string spaceURI = "";
             string wsname = "";
 
             string destDir;
@@ -650,7 +646,7 @@ namespace GWSArchiver
             string PassKey = settings.Password;
             string ArchiveType = settings.ArchiveType;
 
-            string kl = settings.KeepLimit;
+            string keepLimit = settings.KeepLimit;
             int generation_count = Convert.ToInt32(settings.GenerationCount);
             
                 try
@@ -658,18 +654,18 @@ namespace GWSArchiver
                     //ワークスペースが0件の場合はバックアップしない
                     if (worklist.Count != 0)
                     {
-                        if (kl != "unlimited")
+                        if (keepLimit != "unlimited")
                         {
                             destDir += "\\g" + DateTime.Now.ToString("yy-MM-dd HH-mm-ss");
                             System.IO.Directory.CreateDirectory(destDir);
                         }
 
                         
-                            foreach (ArrayList SwitchForm in worklist)
+                            foreach (ArrayList workspace in worklist)
                             {
-                                GroupID = SwitchForm[(int)WorkspaceKey.IdURL].ToString();
-                                SpaceID = SwitchForm[(int)WorkspaceKey.SpURI].ToString();
-                                wsname = SwitchForm[(int)WorkspaceKey.SpName].ToString();
+                                identityURL = workspace[(int)WorkspaceKey.IdURL].ToString();
+                                spaceURI = workspace[(int)WorkspaceKey.SpURI].ToString();
+                                wsname = workspace[(int)WorkspaceKey.SpName].ToString();
 
                                 //ArchiveTypeの内容に応じてファイル名やパスを組み立てる
                                 if ("OverWrite" == ArchiveType)
@@ -682,7 +678,7 @@ namespace GWSArchiver
                                                                 "_" + ValidFileName(wsname);
                                 }
 
-                                bool retval = lib.ArchiveSpaces(GroupID, SpaceID, createdfilepath, PassKey);
+                                bool retval = lib.ArchiveSpaces(identityURL, spaceURI, createdfilepath, PassKey);
 
                                 //アーカイブが失敗したら
                                 if (!retval)
@@ -700,7 +696,7 @@ namespace GWSArchiver
                         putLog(" 保存対象のワークスペースは未登録(0)でした。");
                     }
                     
-                    if (kl != "unlimited")
+                    if (keepLimit != "unlimited")
                     {
                         //世代管理をする
                         DelFolder(destParent, generation_count);
@@ -813,7 +809,7 @@ namespace GWSArchiver
                 if (save_file_dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     //保存するログファイル名を取得
-                    string save_file_name = save_file_dialog.FileName.ToString();
+                    string save_file_name = save_file_dialog.FileName;
                     string log_text = richTextBox1.Text;
                     using (StreamWriter sw = new StreamWriter(save_file_name, false, System.Text.Encoding.GetEncoding("Shift-JIS")))
                     {
@@ -853,7 +849,7 @@ namespace GWSArchiver
                 if (save_file_dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     //保存するログファイル名を取得
-                    string save_file_name = save_file_dialog.FileName.ToString();
+                    string save_file_name = save_file_dialog.FileName;
                     string log_text = richTextBox1.Text;
                     using (StreamWriter sw = new StreamWriter(save_file_name, false, System.Text.Encoding.GetEncoding("Shift-JIS")))
                     {
