@@ -1198,13 +1198,13 @@ namespace GWSArchiver
 
 		private void SetTree()
 		{
-			Account2[] user = GrooveAPIs.GrooveElements.getAccounts();
-			if (user != null)
+			Account2[] accounts = GrooveAPIs.GrooveElements.getAccounts();
+			if (accounts != null)
 			{
 				TreeViewInfo info = new TreeViewInfo();
 				try
 				{
-					info.SetTreeView(treeView1,user,true);
+					info.SetTreeView(treeView1,accounts,true);
 				}
 				catch(Exception e1)
 				{
@@ -1216,7 +1216,7 @@ namespace GWSArchiver
 
 		private void setWorkspaceInfo()
 		{
-			string infpath = Path.Combine(infdir, @"Workspace.inf"); ;
+			string infpath = Path.Combine(infdir, @"Workspace.inf");
 			try
 			{
 				ArrayList list = new ArrayList();
@@ -1272,7 +1272,7 @@ namespace GWSArchiver
 
 		private void setOthersInfo()
 		{
-			string infpath = Path.Combine(infdir, @"Setting.inf"); ;
+			string infpath = Path.Combine(infdir, @"Setting.inf");
 			try
 			{
 				if (File.Exists(infpath))
@@ -1360,7 +1360,6 @@ namespace GWSArchiver
 		private void ChangeSettingFile(DateTime nextrun)
 		{
 			string data = null;
-			Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
 			try
 			{
@@ -1403,7 +1402,7 @@ namespace GWSArchiver
 				string password = "";
 				string interval = @"1";
 				string schedule = @"ByTimes";
-				string firsttimes = @"1";
+				string savetimes = @"1";
 				string firsttime = @"00:00";
 				string time2 = @"00:00";
 				string time3 = @"00:00";
@@ -1442,7 +1441,7 @@ namespace GWSArchiver
 
 				interval = DaysUpDown.Value.ToString();
 
-				firsttimes = TimesUpDown.Value.ToString();
+				savetimes = TimesUpDown.Value.ToString();
 				firsttime = DailyHUpDown1.Value.ToString("00") + ":" + DailyMUpDown1.Value.ToString("00");
 				time2 = DailyHUpDown2.Value.ToString("00") + ":" + DailyMUpDown2.Value.ToString("00");
 				time3 = DailyHUpDown3.Value.ToString("00") + ":" + DailyMUpDown3.Value.ToString("00");
@@ -1466,7 +1465,7 @@ namespace GWSArchiver
 				      + "[GenerationCount]\n" + generation + "\n"
 					  + "[DayCount]\n" + interval + "\n"
 				      + "[ScheduleType]\n" + schedule + "\n"
-					  + "[SaveTimes]\n" + firsttimes + "\n"
+					  + "[SaveTimes]\n" + savetimes + "\n"
 					  + "[FirstTime]\n" + firsttime + "\n"
 					  + "[SecondTime]\n" + time2 + "\n"
 					  + "[ThirdTime]\n" + time3 + "\n"
@@ -1603,18 +1602,15 @@ namespace GWSArchiver
 
 
 			//スケジュール設定情報ファイルの保存
-			string message = "";
-			bool checkresult = CheckInput();
-			if (checkresult == false)
+			if (CheckInput() == false)
 			{
-				message = "保存先が設定されていないためスケジュールは保存できません。";
-				MessageBox.Show(message, "Groove Workspace Backup");
+				MessageBox.Show("保存先が設定されていないためスケジュールは保存できません。", "Groove Workspace Backup");
 				return;
 			}
 
 			Scheduler sc = new Scheduler();
 
-			int save_times = 1;//スケジュール種別（1:回数指定 2:間隔指定）
+			int schedule_kind = 1;//スケジュール種別（1:回数指定 2:間隔指定）
 			int save_count = Convert.ToInt32(TimesUpDown.Value);//実行回数
 			int interv_day = Convert.ToInt32(DaysUpDown.Value);//間隔（日数）[実行頻度]
 
@@ -1627,19 +1623,19 @@ namespace GWSArchiver
 			int hour3 = Convert.ToInt32(DailyHUpDown3.Value);
 			int min3 = Convert.ToInt32(DailyMUpDown3.Value);
 
-			int hour4 = Convert.ToInt32(TermUpDown1.Value);
-			int min4 = Convert.ToInt32(TermUpDown2.Value);
+			int term_hour = Convert.ToInt32(TermUpDown1.Value);
+			int term_min = Convert.ToInt32(TermUpDown2.Value);
 
 			if (DailyTimesradio.Checked == true)//実行回数を指定する。
 			{
-				save_times = 1;//（回数指定する）
+				schedule_kind = 1;//（回数指定する）
 			}
 			else//（間隔指定する）
 			{
-				save_times = 2;
+				schedule_kind = 2;
 			}
 
-			DateTime dt = sc.getNextActivationTimefromForm(DateTime.Now, interv_day, hour1, min1, save_times, save_count, hour2, min2, hour3, min3, hour4, min4);
+			DateTime dt = sc.getNextActivationTimefromForm(DateTime.Now, interv_day, hour1, min1, schedule_kind, save_count, hour2, min2, hour3, min3, term_hour, term_min);
 
 			if (dt != DateTime.MinValue)
 			{
