@@ -43,10 +43,10 @@ namespace GWSArchiver
             //NotifyIcon初期化メソッド
             InitializeNotifyIcon();
 
-            this.Click += new EventHandler(Form1_Click);
+            this.Click += new EventHandler(HiddenForm_Click);
         }
         //フォームをクリックするたびにバルーンウィンドウを表示する
-        private void Form1_Click(object sender, EventArgs e)
+        private void HiddenForm_Click(object sender, EventArgs e)
         {
             notifyIcon1.ShowBalloonTip(10);
         }

@@ -124,14 +124,14 @@ namespace GWSArchiver
                             if (line != "")
                             {
                                 param = line.Split(new char[] { ',' }, 4);
-                                System.Collections.ArrayList veriavel = new System.Collections.ArrayList();
+                                System.Collections.ArrayList workspace = new System.Collections.ArrayList();
 
-                                veriavel.Add(param[0]);     //GroovePath
-                                veriavel.Add(param[1]);     //sSpaceId
-                                veriavel.Add(param[2]);
-                                veriavel.Add(param[3]);     //アーカイブの格納先（アーカイブ名までを格納）
+                                workspace.Add(param[0]);     //アイデンティティのURL
+                                workspace.Add(param[1]);     //ワークスペースのURI
+                                workspace.Add(param[2]);     //アイデンティティ名
+                                workspace.Add(param[3]);     //ワークスペース名
 
-                                work.Add(veriavel);
+                                work.Add(workspace);
                             }
                         }
                         sr.Close();

@@ -120,18 +120,18 @@ namespace GWSArchiver
             String IdentName = "";
             String workspaceURL = "";
             String workspaceName = "";
-            foreach (TreeNode rootNode in tree.Nodes[0].Nodes)
+            foreach (TreeNode accountNode in tree.Nodes[0].Nodes)
             {
-                foreach (TreeNode appNode in rootNode.Nodes)
+                foreach (TreeNode identityNode in accountNode.Nodes)
                 {
-                    foreach (TreeNode childNode in appNode.Nodes)
+                    foreach (TreeNode spaceNode in identityNode.Nodes)
                     {
-                        if (childNode.Checked)
+                        if (spaceNode.Checked)
                         {
-                            IdentName = ((ArrayList)appNode.Tag)[0].ToString();
-                            identURL = ((ArrayList)appNode.Tag)[1].ToString();
-                            workspaceName = ((ArrayList)childNode.Tag)[0].ToString();
-                            workspaceURL = ((ArrayList)childNode.Tag)[1].ToString();
+                            IdentName = ((ArrayList)identityNode.Tag)[0].ToString();
+                            identURL = ((ArrayList)identityNode.Tag)[1].ToString();
+                            workspaceName = ((ArrayList)spaceNode.Tag)[0].ToString();
+                            workspaceURL = ((ArrayList)spaceNode.Tag)[1].ToString();
                             ArrayList infos = new ArrayList();
                             infos.Add(identURL);
                             infos.Add(workspaceURL);
