@@ -18,7 +18,7 @@ namespace GWSArchiver
         //Grooveが使用するするレジストリキー
         private const string GROOVE_REGISTRY_KEY_PATH
             = @"Software\Microsoft\Office\12.0\Groove";
-        //GWSArchiverが使用するレジストリキー
+        //Grooveのウェブサービスが使用するレジストリキー
         private const string GWS_REGISTRY_KEY_PATH
             = @"Software\Microsoft\Office\12.0\Groove\WebServices";
 
@@ -74,7 +74,7 @@ namespace GWSArchiver
                     return "SecurityException";
                 }
 
-                return localHost + ":" + Port.ToString();
+                return localHost + ":" + Port;
             }
         }
 
@@ -130,7 +130,7 @@ namespace GWSArchiver
                 title += "例外が発生しました";
                 detail.Append(ex.Message);
                 detail.Append("Stack Trace:\n");
-                detail.Append(ex.StackTrace.ToString());
+                detail.Append(ex.StackTrace);
                 detail.Append("\n");
                 Exception innerEx = ex.InnerException;
                 while (innerEx != null)

@@ -26,7 +26,6 @@ namespace GWSArchiver
 
             string dir = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             dir += "\\LorreLix";
-            System.Text.Encoding us_ascii = System.Text.Encoding.GetEncoding("Shift_JIS");
             string content = "";
 
             SettingsReader reader = new SettingsReader();
